@@ -1,0 +1,690 @@
+using System.Drawing;
+using System.Windows.Forms;
+using VelriFen.UI.Utils;
+
+namespace VelriFen.UI
+{
+    //	Big one
+    internal sealed class DotDisplay
+    {
+        /// <summary>
+        /// -10 is outside the 0–35 glyph range, so the first Draw(int) after construction or Reset
+        /// always paints.
+        /// </summary>
+        private int _lastNum = -10;
+        /// <summary>
+        /// '@' serves as the "nothing drawn yet" marker. A Draw('@') right after Reset is therefore
+        /// skipped, even though '@' would otherwise render as blank.
+        /// </summary>
+        private char _lastCh = '@';
+        private float _ledSize;
+        internal RectangleF _clientArea;
+        private RectangleF[] _points;
+        private Color _timeColor;
+        private Color _dimmedColor;
+        /// <summary>
+        /// One bitmask per glyph index, where bit i lights segment i. The segments are 0
+        /// upper-left, 1 top, 2 upper-right, 3 lower-right, 4 bottom, 5 lower-left and 6 middle.
+        /// For example, 12 = bits 2 and 3 gives '1', and 14 = bits 1, 2 and 3 gives '7'. Indexes
+        /// must match the switch in Draw(char). Repeated values such as 91 ('5' and 'S') are
+        /// intentional shared shapes.
+        /// </summary>
+        private static int[] _displayNum = new int[]
+        {
+            63, 12, 118, 94, 77, 91, 123, 14, 127, 95, 111,
+            103, 99, 105, 121, 112, 124, 115, 59, 33, 28, 49,
+            120, 79, 96, 91, 113, 56, 101, 118, 80, 64,
+            82, 109, 61, 104
+        };
+        private int _check;
+
+        internal DotDisplay() { }
+
+        /// <summary>
+        /// Must be called before any Draw, since _points is only allocated here. It also clears the
+        /// redraw cache so the next Draw repaints with the new geometry and colours.
+        /// </summary>
+        internal void SetParameters(RectangleF rect, float ledSize, Color timeColor, Color dimmedColor)
+        {
+            // 7 segments/digit
+            // 4 dots/segment
+            _points = new RectangleF[28];
+            // Each dot starts as a ledSize square; CalculateDotPoints only moves X and Y, so width
+            // and height stay ledSize.
+            for (var i = 0; i < 28; i++)
+            {
+                _points[i] = new RectangleF(0, 0, ledSize, ledSize);
+            }
+
+            _clientArea = rect;
+            _ledSize = ledSize;
+            _timeColor = timeColor;
+            _dimmedColor = dimmedColor;
+
+            Reset();
+            CalculateDotPoints();
+        }
+
+        internal void Reset()
+        {
+            _lastNum = -10;
+            _lastCh = '@';
+        }
+
+        internal void Draw(int num, Graphics g)
+        {
+            // Skips repainting an unchanged glyph. Callers must call Reset after the surface has
+            // been cleared, or the glyph stays missing.
+            if (num == _lastNum)
+            {
+                return; // no more drawings
+            }
+            _lastNum = num;
+
+            // Both brushes come from the shared GDICache and are used only while its lock is held.
+            lock (GDICache.SyncRoot)
+            {
+                // 7 segments
+                var sb = GDICache.Instance.GetSolidBrush(_timeColor);
+                var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                for (var i = 0; i < 7; ++i)
+                {
+                    // Bit mask for segment i: i = 0 gives 1, i = 3 gives 8, i = 6 gives 64.
+                    _check = (int)System.Math.Pow(2, (double)i);
+                    //Only one segment lit/unlit					
+                    try
+                    {
+                        // A num outside 0–35 throws here on every segment and the catch swallows
+                        // it. Nothing is drawn, but _lastNum has already been updated.
+                        if ((_check & _displayNum[num]) == 0)
+                        {
+                            g.FillEllipse(sbg, _points[i * 4]); //#0						
+                            g.FillEllipse(sbg, _points[i * 4 + 1]); //#1						
+                            g.FillEllipse(sbg, _points[i * 4 + 2]); //#2						
+                            g.FillEllipse(sbg, _points[i * 4 + 3]); //#3						
+                        }
+                        else
+                        {
+                            g.FillEllipse(sb, _points[i * 4]); //#0						
+                            g.FillEllipse(sb, _points[i * 4 + 1]); //#1						
+                            g.FillEllipse(sb, _points[i * 4 + 2]); //#2						
+                            g.FillEllipse(sb, _points[i * 4 + 3]); //#3						
+                        }
+                    }
+                    catch { }
+                }
+            }
+        }
+
+        internal void Draw(char ch, Graphics g)
+        {
+            // This cache is separate from _lastNum. A new char that maps to the same glyph index
+            // as the last Draw(int) is still skipped there.
+            if (ch == _lastCh)
+            {
+                return; // no more drawings
+            }
+            _lastCh = ch;
+
+            // Lower-case letters share the upper-case glyphs. Any unlisted character falls to the
+            // default and shows all segments dimmed.
+            switch (char.ToUpper(ch))
+            {
+                case '0':
+                    Draw(0, g);
+                    break;
+                case '1':
+                    Draw(1, g);
+                    break;
+                case '2':
+                    Draw(2, g);
+                    break;
+                case '3':
+                    Draw(3, g);
+                    break;
+                case '4':
+                    Draw(4, g);
+                    break;
+                case '5':
+                    Draw(5, g);
+                    break;
+                case '6':
+                    Draw(6, g);
+                    break;
+                case '7':
+                    Draw(7, g);
+                    break;
+                case '8':
+                    Draw(8, g);
+                    break;
+                case '9':
+                    Draw(9, g);
+                    break;
+                case 'A':
+                    Draw(10, g);
+                    break;
+                case 'P':
+                    Draw(11, g);
+                    break;
+                case 'F':
+                    Draw(12, g);
+                    break;
+                case 'H':
+                    Draw(13, g);
+                    break;
+                case 'B':
+                    Draw(14, g);
+                    break;
+                case 'C':
+                    Draw(15, g);
+                    break;
+                case 'D':
+                    Draw(16, g);
+                    break;
+                case 'E':
+                    Draw(17, g);
+                    break;
+                case 'G':
+                    Draw(18, g);
+                    break;
+                case 'I':
+                    Draw(19, g);
+                    break;
+                case 'J':
+                    Draw(20, g);
+                    break;
+                case 'L':
+                    Draw(21, g);
+                    break;
+                case 'O':
+                    Draw(22, g);
+                    break;
+                case 'Q':
+                    Draw(23, g);
+                    break;
+                case 'R':
+                    Draw(24, g);
+                    break;
+                case 'S':
+                    Draw(25, g);
+                    break;
+                case 'T':
+                    Draw(26, g);
+                    break;
+                case 'U':
+                    Draw(27, g);
+                    break;
+                case 'Y':
+                    Draw(28, g);
+                    break;
+                case 'Z':
+                    Draw(29, g);
+                    break;
+                case '=':
+                    Draw(30, g);
+                    break;
+                case '-':
+                    Draw(31, g);
+                    break;
+                case '?':
+                    Draw(32, g);
+                    break;
+                case 'K':
+                    Draw(33, g);
+                    break;
+                case 'V':
+                    Draw(34, g);
+                    break;
+                case 'N':
+                    Draw(35, g);
+                    break;
+                default:
+                    Draw(g);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Paints every dot in the dimmed colour. It does not touch _lastNum or _lastCh.
+        /// </summary>
+        internal void Draw(Graphics g)
+        {
+            //All segments unlit
+            lock (GDICache.SyncRoot)
+            {
+                var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                for (var i = 0; i < 7; ++i)
+                {
+                    try
+                    {
+                        g.FillEllipse(sbg, _points[i * 4]); //#0
+                        g.FillEllipse(sbg, _points[i * 4 + 1]); //#1
+                        g.FillEllipse(sbg, _points[i * 4 + 2]); //#2
+                        g.FillEllipse(sbg, _points[i * 4 + 3]); //#3
+                    }
+                    catch { }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Places the two end dots of each segment; dot i*4 and dot i*4+3 bound segment i. Left and
+        /// right edges leave ledSize room so the dots stay inside _clientArea. The middle row is
+        /// centred: with Top=0, Height=100 and ledSize=10, it sits at Y=45.
+        /// </summary>
+        private void CalculateDotPoints()
+        {
+            _points[0].X = _points[3].X = _points[4].X = _points[19].X =
+                _points[20].X = _points[23].X = _points[24].X = _clientArea.Left;
+            _points[7].X = _points[8].X = _points[11].X = _points[12].X = _points[15].X =
+                _points[16].X = _points[27].X = _clientArea.Right - _ledSize;
+            _points[3].Y = _points[4].Y = _points[7].Y = _points[8].Y = _clientArea.Top;
+            _points[0].Y = _points[23].Y = _points[24].Y = _points[27].Y =
+                _points[11].Y = _points[12].Y = _clientArea.Top + (_clientArea.Height - _ledSize) / 2;
+            _points[15].Y = _points[16].Y = _points[19].Y = _points[20].Y =
+                _clientArea.Top + _clientArea.Height - _ledSize;
+
+            // This must run after the end dots are set, because it derives the inner dots from
+            // them.
+            AdjustCoordinates();
+        }
+
+        private void AdjustCoordinates()
+        {
+            for (var k = 0; k < 7; k++)
+            {
+                // Orders each segment's end dots so the first has the smaller X or Y. The inset
+                // below then always moves the two ends toward each other.
+                if ((_points[k * 4].X > _points[k * 4 + 3].X) ||
+                    (_points[k * 4].Y > _points[k * 4 + 3].Y))
+                {
+                    var tempRect = _points[k * 4];
+                    _points[k * 4] = _points[k * 4 + 3];
+                    _points[k * 4 + 3] = tempRect;
+                }
+                // Pulls both ends of a horizontal segment inward by ledSize/1.1, so neighbouring
+                // segments do not share a corner dot. With ledSize=11, each end moves by 10.
+                if (_points[k * 4].X != _points[k * 4 + 3].X)
+                {
+                    //Horizontal segments
+                    _points[k * 4].X += _ledSize / 1.1f;
+                    _points[k * 4 + 3].X -= _ledSize / 1.1f;
+                }
+                // Same inset for vertical segments along Y.
+                if (_points[k * 4].Y != _points[k * 4 + 3].Y)
+                {
+                    //Vertical segments
+                    _points[k * 4].Y += _ledSize / 1.1f;
+                    _points[k * 4 + 3].Y -= _ledSize / 1.1f;
+                }
+            }
+
+            for (var i = 0; i < 7; ++i)
+            {
+                switch (i)
+                {
+                    case 1:
+                    case 4:
+                    case 6:
+                        //horizontal segments
+                        _points[i * 4 + 1].X = _points[i * 4].X + (_points[i * 4 + 3].X - _points[i * 4].X) * (1f / 3f);
+                        _points[i * 4 + 1].Y = _points[i * 4].Y;
+                        _points[i * 4 + 2].X = _points[i * 4 + 3].X - (_points[i * 4 + 3].X - _points[i * 4].X) * (1f / 3f);
+                        _points[i * 4 + 2].Y = _points[i * 4 + 3].Y;
+                        break;
+                    default:
+                        //vertical segment
+                        _points[i * 4 + 1].Y = _points[i * 4].Y + (_points[i * 4 + 3].Y - _points[i * 4].Y) * (1f / 3f);
+                        _points[i * 4 + 1].X = _points[i * 4].X;
+                        _points[i * 4 + 2].Y = _points[i * 4 + 3].Y - (_points[i * 4 + 3].Y - _points[i * 4].Y) * (1f / 3f);
+                        _points[i * 4 + 2].X = _points[i * 4 + 3].X;
+                        break;
+                }
+            }
+
+            //Shift to get the Text centered and equal space on the left and right				
+            var dist = _ledSize * 0.2f;
+            _points[22].X += dist;
+            _points[21].X += 2 * dist;
+            _points[20].X += 3 * dist;
+            _points[3].X += 4 * dist;
+            _points[2].X += 5 * dist;
+            _points[1].X += 6 * dist;
+            _points[0].X += 7 * dist;
+            _points[14].X += dist;
+            _points[13].X += 2 * dist;
+            _points[12].X += 3 * dist;
+            _points[11].X += 4 * dist;
+            _points[10].X += 5 * dist;
+            _points[9].X += 6 * dist;
+            _points[8].X += 7 * dist;
+            _points[4].X += 6.5F * dist;
+            _points[5].X += 6.5F * dist;
+            _points[6].X += 6.5F * dist;
+            _points[7].X += 6.5F * dist;
+            _points[24].X += 3.5F * dist;
+            _points[25].X += 3.5F * dist;
+            _points[26].X += 3.5F * dist;
+            _points[27].X += 3.5F * dist;
+        }
+    }
+
+    //	Small one
+    internal sealed class DotDisplaySmall
+    {
+        private int _lastNum = -10;
+        private char _lastCh = '@';
+        private float _ledSize;
+        internal RectangleF _clientArea;
+        private RectangleF[] _points;
+        private Color _timeColor;
+        private Color _dimmedColor;
+        private static int[] _displayNum = new int[]
+        {
+            63, 12, 118, 94, 77, 91, 123, 14, 127, 95, 111,
+            103, 99, 105, 121, 112, 124, 115, 59, 33, 28, 49,
+            120, 79, 96, 91, 113, 56, 101, 118, 80, 64,
+            82, 109, 61, 104
+        };
+        private int _check;
+
+        internal DotDisplaySmall() { }
+
+        internal void SetParameters(RectangleF rect, float ledSize, Color timeColor, Color dimmedColor)
+        {
+            // 7 segments of 3 dots each. Dot i*3 and dot i*3+2 are the segment ends, and i*3+1 is
+            // the midpoint.
+            _points = new RectangleF[21];
+            for (var i = 0; i < 21; i++)
+            {
+                _points[i] = new RectangleF(0, 0, ledSize, ledSize);
+            }
+
+            _clientArea = rect;
+            _ledSize = ledSize;
+            _timeColor = timeColor;
+            _dimmedColor = dimmedColor;
+
+            Reset();
+            CalculateDotPoints();
+        }
+
+        internal void Reset()
+        {
+            _lastNum = -10;
+            _lastCh = '@';
+        }
+
+        internal void Draw(int num, Graphics g)
+        {
+            if (num == _lastNum)
+            {
+                return; // no more drawings
+            }
+            _lastNum = num;
+
+            // Both brushes come from the shared GDICache and are used only while its lock is held.
+            lock (GDICache.SyncRoot)
+            {
+                // 7 segments
+                var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                var sb = GDICache.Instance.GetSolidBrush(_timeColor);
+                for (var i = 0; i < 7; ++i)
+                {
+                    _check = (int)System.Math.Pow(2, (double)i);
+                    //Only one segment lit/unlit					
+                    try
+                    {
+                        // A num outside 0–35 throws here on every segment and is swallowed, so
+                        // nothing is drawn, but _lastNum is already updated.
+                        if ((_check & _displayNum[num]) == 0)
+                        {
+                            g.FillEllipse(sbg, _points[i * 3]); //#0						
+                            g.FillEllipse(sbg, _points[i * 3 + 1]); //#1						
+                            g.FillEllipse(sbg, _points[i * 3 + 2]); //#2						
+                        }
+                        else
+                        {
+                            g.FillEllipse(sb, _points[i * 3]); //#0						
+                            g.FillEllipse(sb, _points[i * 3 + 1]); //#1						
+                            g.FillEllipse(sb, _points[i * 3 + 2]); //#2						
+                        }
+                    }
+                    catch { }
+                }
+            }
+        }
+
+        internal void Draw(char ch, Graphics g)
+        {
+            if (ch == _lastCh)
+            {
+                return; // no more drawings
+            }
+            _lastCh = ch;
+
+            switch (char.ToUpper(ch))
+            {
+                case '0':
+                    Draw(0, g);
+                    break;
+                case '1':
+                    Draw(1, g);
+                    break;
+                case '2':
+                    Draw(2, g);
+                    break;
+                case '3':
+                    Draw(3, g);
+                    break;
+                case '4':
+                    Draw(4, g);
+                    break;
+                case '5':
+                    Draw(5, g);
+                    break;
+                case '6':
+                    Draw(6, g);
+                    break;
+                case '7':
+                    Draw(7, g);
+                    break;
+                case '8':
+                    Draw(8, g);
+                    break;
+                case '9':
+                    Draw(9, g);
+                    break;
+                case 'A':
+                    Draw(10, g);
+                    break;
+                case 'P':
+                    Draw(11, g);
+                    break;
+                case 'F':
+                    Draw(12, g);
+                    break;
+                case 'H':
+                    Draw(13, g);
+                    break;
+                case 'B':
+                    Draw(14, g);
+                    break;
+                case 'C':
+                    Draw(15, g);
+                    break;
+                case 'D':
+                    Draw(16, g);
+                    break;
+                case 'E':
+                    Draw(17, g);
+                    break;
+                case 'G':
+                    Draw(18, g);
+                    break;
+                case 'I':
+                    Draw(19, g);
+                    break;
+                case 'J':
+                    Draw(20, g);
+                    break;
+                case 'L':
+                    Draw(21, g);
+                    break;
+                case 'O':
+                    Draw(22, g);
+                    break;
+                case 'Q':
+                    Draw(23, g);
+                    break;
+                case 'R':
+                    Draw(24, g);
+                    break;
+                case 'S':
+                    Draw(25, g);
+                    break;
+                case 'T':
+                    Draw(26, g);
+                    break;
+                case 'U':
+                    Draw(27, g);
+                    break;
+                case 'Y':
+                    Draw(28, g);
+                    break;
+                case 'Z':
+                    Draw(29, g);
+                    break;
+                case '=':
+                    Draw(30, g);
+                    break;
+                case '-':
+                    Draw(31, g);
+                    break;
+                case '?':
+                    Draw(32, g);
+                    break;
+                case 'K':
+                    Draw(33, g);
+                    break;
+                case 'V':
+                    Draw(34, g);
+                    break;
+                case 'N':
+                    Draw(35, g);
+                    break;
+                default:
+                    Draw(g);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Paints every dot in the dimmed colour. It does not touch _lastNum or _lastCh.
+        /// </summary>
+        internal void Draw(Graphics g)
+        {
+            //All segments unlit
+            lock (GDICache.SyncRoot)
+            {
+                var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                for (var i = 0; i < 7; ++i)
+                {
+                    try
+                    {
+                        g.FillEllipse(sbg, _points[i * 3]); //#0
+                        g.FillEllipse(sbg, _points[i * 3 + 1]); //#1
+                        g.FillEllipse(sbg, _points[i * 3 + 2]); //#2
+                    }
+                    catch { }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same layout as the large display, with 3 dots per segment. The end dots are i*3 and
+        /// i*3+2, and the middle row is centred in the height.
+        /// </summary>
+        private void CalculateDotPoints()
+        {
+            _points[0].X = _points[2].X = _points[3].X = _points[14].X =
+                _points[15].X = _points[17].X = _points[18].X = _clientArea.Left;
+            _points[5].X = _points[6].X = _points[8].X = _points[9].X = _points[11].X =
+                _points[12].X = _points[20].X = _clientArea.Right - _ledSize;
+            _points[2].Y = _points[3].Y = _points[5].Y = _points[6].Y = _clientArea.Top;
+            _points[0].Y = _points[17].Y = _points[18].Y = _points[20].Y =
+                _points[8].Y = _points[9].Y = _clientArea.Top + (_clientArea.Height - _ledSize) / 2;
+            _points[11].Y = _points[12].Y = _points[14].Y = _points[15].Y =
+                _clientArea.Top + _clientArea.Height - _ledSize;
+
+            AdjustCoordinates();
+        }
+
+        private void AdjustCoordinates()
+        {
+            for (var k = 0; k < 7; k++)
+            {
+                // Orders the end dots so the first has the smaller coordinate, which the inward
+                // inset below relies on.
+                if ((_points[k * 3].X > _points[k * 3 + 2].X) ||
+                    (_points[k * 3].Y > _points[k * 3 + 2].Y))
+                {
+                    var tempRect = _points[k * 3];
+                    _points[k * 3] = _points[k * 3 + 2];
+                    _points[k * 3 + 2] = tempRect;
+                }
+                if (_points[k * 3].X != _points[k * 3 + 2].X)
+                {
+                    //Horizontal segments
+                    _points[k * 3].X += _ledSize / 1.1f;
+                    _points[k * 3 + 2].X -= _ledSize / 1.1f;
+                }
+                if (_points[k * 3].Y != _points[k * 3 + 2].Y)
+                {
+                    //Vertical segments
+                    _points[k * 3].Y += _ledSize / 1.1f;
+                    _points[k * 3 + 2].Y -= _ledSize / 1.1f;
+                }
+            }
+
+            for (var i = 0; i < 7; ++i)
+            {
+                switch (i)
+                {
+                    case 1:
+                    case 4:
+                    case 6:
+                        //horizontal segments
+                        _points[i * 3 + 1].X = _points[i * 3].X + (_points[i * 3 + 2].X - _points[i * 3].X) / 2;
+                        _points[i * 3 + 1].Y = _points[i * 3].Y;
+
+                        break;
+                    default:
+                        //vertical segment
+                        _points[i * 3 + 1].Y = _points[i * 3].Y + (_points[i * 3 + 2].Y - _points[i * 3].Y) / 2;
+                        _points[i * 3 + 1].X = _points[i * 3].X;
+                        break;
+                }
+            }
+
+            //Shift to get the Text centered and equal space on the left and right
+            var dist = _ledSize * 0.2f;
+            _points[16].X += dist;
+            _points[15].X += 2 * dist;
+            _points[2].X += 3 * dist;
+            _points[1].X += 4 * dist;
+            _points[0].X += 5 * dist;
+            _points[10].X += dist;
+            _points[9].X += 2 * dist;
+            _points[8].X += 3 * dist;
+            _points[7].X += 4 * dist;
+            _points[6].X += 5 * dist;
+            _points[3].X += 5.5F * dist;
+            _points[4].X += 5.5F * dist;
+            _points[5].X += 5.5F * dist;
+            _points[18].X += 2.5F * dist;
+            _points[19].X += 2.5F * dist;
+            _points[20].X += 2.5F * dist;
+        }
+    }
+}
