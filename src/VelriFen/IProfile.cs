@@ -4,6 +4,18 @@ using System.Data;
 namespace VelriFen
 {
 	/// <summary>
+	/// The read side of a profile: each overload gives the default when the section or entry is
+	/// missing.
+	/// </summary>
+	public interface IProfileReadOnly
+	{
+		string GetValue(string pSection, string pEntry, string pDefault);
+		int GetValue(string pSection, string pEntry, int pDefault);
+		bool GetValue(string pSection, string pEntry, bool pDefault);
+		DateTime GetValue(string pSection, string pEntry, DateTime pDefault);
+	}
+
+	/// <summary>
 	/// A profile of settings organised in sections and entries.
 	/// </summary>
 	public interface IProfile : IProfileReadOnly, ICloneable
@@ -56,4 +68,36 @@ namespace VelriFen
 	/// <param name="sender">Sender of the event.</param>
 	/// <param name="e">A ProfileChangingArgs-instance containing information about the triggered event.</param>
 	public delegate void ProfileChangingHandler( object sender, ProfileChangingArgs e );
+
+	/// <summary>
+	/// Describes a change made to a profile.
+	/// </summary>
+	public class ProfileChangedArgs : EventArgs
+	{
+		public ProfileChangedArgs(ProfileChangeType pChangeType, string pSection, string pEntry, object pValue)
+		{
+			ChangeType = pChangeType;
+			Section = pSection;
+			Entry = pEntry;
+			Value = pValue;
+		}
+
+		public ProfileChangeType ChangeType	{ get; private set; }
+		public string Section				{ get; private set; }
+		public string Entry					{ get; private set; }
+		public object Value					{ get; private set; }
+	}
+
+	/// <summary>
+	/// Describes a change about to be made to a profile; setting Cancel stops it.
+	/// </summary>
+	public class ProfileChangingArgs : ProfileChangedArgs
+	{
+		public ProfileChangingArgs(ProfileChangeType pChangeType, string pSection, string pEntry, object pValue)
+			: base(pChangeType, pSection, pEntry, pValue)
+		{
+		}
+
+		public bool Cancel { get; set; }
+	}
 }

@@ -414,7 +414,7 @@ namespace VelriFen_Time
             this.labelDateDayName.Name = "labelDateDayName";
             this.labelDateDayName.Size = new System.Drawing.Size(58, 13);
             this.labelDateDayName.TabIndex = 16;
-            this.labelDateDayName.Text = "Day Digits:";
+            this.labelDateDayName.Text = "Day Name:";
             // 
             // labelTimeColon
             // 
@@ -432,7 +432,7 @@ namespace VelriFen_Time
             this.labelDateDayNum.Name = "labelDateDayNum";
             this.labelDateDayNum.Size = new System.Drawing.Size(60, 13);
             this.labelDateDayNum.TabIndex = 14;
-            this.labelDateDayNum.Text = "Day Name:";
+            this.labelDateDayNum.Text = "Day Digits:";
             // 
             // labelTimeHour
             // 

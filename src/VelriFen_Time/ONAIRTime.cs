@@ -25,6 +25,7 @@ namespace VelriFen_Time
 		private int		_ClockLeftPos;
 		private int		_ClockTopPos;
 		private int     _idleCounter;
+		private bool	_layoutLoaded;
 
 		private TimeSpan		_countDownTime = TimeSpan.FromMinutes(30);
 		private DateTime		_countDownTarget = DateTime.MinValue;
@@ -179,6 +180,14 @@ namespace VelriFen_Time
 
 		private void ONAIRTime_Load(object sender, EventArgs e)
 		{
+			// Mono raises Load again whenever the handle is recreated, as setting ShowInTaskbar
+			// does; the stored layout is loaded only once.
+			if (_layoutLoaded)
+			{
+				return;
+			}
+			_layoutLoaded = true;
+
 			// Load previously stored layout.
 			LoadLayout();
 			SetLayout();
@@ -502,6 +511,7 @@ namespace VelriFen_Time
             // would otherwise fire it again.
             if (_nextAlarm > DateTime.MinValue && now >= _nextAlarm)
             {
+                DateTime alarm = _nextAlarm;
                 _nextAlarm = DateTime.MinValue;
 
                 using (AlarmAlert alarmAlert = new AlarmAlert())
@@ -528,7 +538,7 @@ namespace VelriFen_Time
                             return;
                         }
                     }
-                    _nextAlarm = DateTime.Today.AddDays(1).Add(_nextAlarm.TimeOfDay);
+                    _nextAlarm = DateTime.Today.AddDays(1).Add(alarm.TimeOfDay);
                 }
             }
 		}

@@ -687,4 +687,195 @@ namespace VelriFen.UI
             _points[20].X += 2.5F * dist;
         }
     }
+
+    //	Colon between hours and minutes
+    internal sealed class DotColonDisplay
+    {
+        private RectangleF _upperDot;
+        private RectangleF _lowerDot;
+        private Color _color;
+        private Color _dimmedColor;
+
+        internal DotColonDisplay() { }
+
+        /// <summary>
+        /// Places the two LEDs centred horizontally in rect, with their centres at one third and
+        /// two thirds of its height.
+        /// </summary>
+        internal void SetParameters(RectangleF rect, float ledSize, Color color, Color dimmedColor)
+        {
+            var x = rect.Left + (rect.Width - ledSize) / 2f;
+            _upperDot = new RectangleF(x, rect.Top + rect.Height / 3f - ledSize / 2f, ledSize, ledSize);
+            _lowerDot = new RectangleF(x, rect.Top + rect.Height * 2f / 3f - ledSize / 2f, ledSize, ledSize);
+            _color = color;
+            _dimmedColor = dimmedColor;
+        }
+
+        /// <summary>
+        /// Paints both LEDs, lit or dimmed. There is no redraw cache: the colon blinks by being
+        /// painted on every call.
+        /// </summary>
+        internal void Draw(bool lit, Graphics g)
+        {
+            lock (GDICache.SyncRoot)
+            {
+                var sb = GDICache.Instance.GetSolidBrush(lit ? _color : _dimmedColor);
+                g.FillEllipse(sb, _upperDot);
+                g.FillEllipse(sb, _lowerDot);
+            }
+        }
+    }
+
+    //	5x7 dot matrix for the day and month names
+    internal sealed class DotDisplayAlpha
+    {
+        private const int Columns = 5;
+        private const int Rows = 7;
+        /// <summary>
+        /// The characters that have a glyph, in the order of _glyphs. Lower-case letters are
+        /// upper-cased before the look-up.
+        /// </summary>
+        private const string GlyphChars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.";
+        /// <summary>
+        /// One glyph per character of GlyphChars: 7 rows from top to bottom, each a 5-bit mask
+        /// whose highest bit (0b10000) is the leftmost column.
+        /// </summary>
+        private static readonly byte[][] _glyphs = new byte[][]
+        {
+            new byte[] { 0b01110, 0b10001, 0b10001, 0b11111, 0b10001, 0b10001, 0b10001 }, // A
+            new byte[] { 0b11110, 0b10001, 0b10001, 0b11110, 0b10001, 0b10001, 0b11110 }, // B
+            new byte[] { 0b01110, 0b10001, 0b10000, 0b10000, 0b10000, 0b10001, 0b01110 }, // C
+            new byte[] { 0b11110, 0b10001, 0b10001, 0b10001, 0b10001, 0b10001, 0b11110 }, // D
+            new byte[] { 0b11111, 0b10000, 0b10000, 0b11110, 0b10000, 0b10000, 0b11111 }, // E
+            new byte[] { 0b11111, 0b10000, 0b10000, 0b11110, 0b10000, 0b10000, 0b10000 }, // F
+            new byte[] { 0b01110, 0b10001, 0b10000, 0b10111, 0b10001, 0b10001, 0b01111 }, // G
+            new byte[] { 0b10001, 0b10001, 0b10001, 0b11111, 0b10001, 0b10001, 0b10001 }, // H
+            new byte[] { 0b01110, 0b00100, 0b00100, 0b00100, 0b00100, 0b00100, 0b01110 }, // I
+            new byte[] { 0b00111, 0b00010, 0b00010, 0b00010, 0b00010, 0b10010, 0b01100 }, // J
+            new byte[] { 0b10001, 0b10010, 0b10100, 0b11000, 0b10100, 0b10010, 0b10001 }, // K
+            new byte[] { 0b10000, 0b10000, 0b10000, 0b10000, 0b10000, 0b10000, 0b11111 }, // L
+            new byte[] { 0b10001, 0b11011, 0b10101, 0b10101, 0b10001, 0b10001, 0b10001 }, // M
+            new byte[] { 0b10001, 0b10001, 0b11001, 0b10101, 0b10011, 0b10001, 0b10001 }, // N
+            new byte[] { 0b01110, 0b10001, 0b10001, 0b10001, 0b10001, 0b10001, 0b01110 }, // O
+            new byte[] { 0b11110, 0b10001, 0b10001, 0b11110, 0b10000, 0b10000, 0b10000 }, // P
+            new byte[] { 0b01110, 0b10001, 0b10001, 0b10001, 0b10101, 0b10010, 0b01101 }, // Q
+            new byte[] { 0b11110, 0b10001, 0b10001, 0b11110, 0b10100, 0b10010, 0b10001 }, // R
+            new byte[] { 0b01111, 0b10000, 0b10000, 0b01110, 0b00001, 0b00001, 0b11110 }, // S
+            new byte[] { 0b11111, 0b00100, 0b00100, 0b00100, 0b00100, 0b00100, 0b00100 }, // T
+            new byte[] { 0b10001, 0b10001, 0b10001, 0b10001, 0b10001, 0b10001, 0b01110 }, // U
+            new byte[] { 0b10001, 0b10001, 0b10001, 0b10001, 0b10001, 0b01010, 0b00100 }, // V
+            new byte[] { 0b10001, 0b10001, 0b10001, 0b10101, 0b10101, 0b10101, 0b01010 }, // W
+            new byte[] { 0b10001, 0b10001, 0b01010, 0b00100, 0b01010, 0b10001, 0b10001 }, // X
+            new byte[] { 0b10001, 0b10001, 0b01010, 0b00100, 0b00100, 0b00100, 0b00100 }, // Y
+            new byte[] { 0b11111, 0b00001, 0b00010, 0b00100, 0b01000, 0b10000, 0b11111 }, // Z
+            new byte[] { 0b01110, 0b10001, 0b10011, 0b10101, 0b11001, 0b10001, 0b01110 }, // 0
+            new byte[] { 0b00100, 0b01100, 0b00100, 0b00100, 0b00100, 0b00100, 0b01110 }, // 1
+            new byte[] { 0b01110, 0b10001, 0b00001, 0b00010, 0b00100, 0b01000, 0b11111 }, // 2
+            new byte[] { 0b11111, 0b00010, 0b00100, 0b00010, 0b00001, 0b10001, 0b01110 }, // 3
+            new byte[] { 0b00010, 0b00110, 0b01010, 0b10010, 0b11111, 0b00010, 0b00010 }, // 4
+            new byte[] { 0b11111, 0b10000, 0b11110, 0b00001, 0b00001, 0b10001, 0b01110 }, // 5
+            new byte[] { 0b00110, 0b01000, 0b10000, 0b11110, 0b10001, 0b10001, 0b01110 }, // 6
+            new byte[] { 0b11111, 0b00001, 0b00010, 0b00100, 0b01000, 0b01000, 0b01000 }, // 7
+            new byte[] { 0b01110, 0b10001, 0b10001, 0b01110, 0b10001, 0b10001, 0b01110 }, // 8
+            new byte[] { 0b01110, 0b10001, 0b10001, 0b01111, 0b00001, 0b00010, 0b01100 }, // 9
+            new byte[] { 0b00000, 0b00000, 0b00000, 0b00000, 0b00000, 0b01100, 0b01100 }, // .
+        };
+        /// <summary>
+        /// The last character drawn by Draw(char); null after construction or Reset, so the first
+        /// Draw(char) always paints, whatever the character.
+        /// </summary>
+        private char? _lastCh;
+        /// <summary>
+        /// Dot squares indexed [row * Columns + column].
+        /// </summary>
+        private RectangleF[] _points;
+        private Color _color;
+        private Color _dimmedColor;
+
+        internal DotDisplayAlpha() { }
+
+        /// <summary>
+        /// Must be called before any Draw. Spreads the 5x7 ledSize squares from rect's left/top
+        /// edge to its right/bottom edge minus ledSize, and clears the redraw cache.
+        /// </summary>
+        internal void SetParameters(RectangleF rect, float ledSize, Color color, Color dimmedColor)
+        {
+            var stepX = (rect.Width - ledSize) / (Columns - 1);
+            var stepY = (rect.Height - ledSize) / (Rows - 1);
+            _points = new RectangleF[Columns * Rows];
+            for (var row = 0; row < Rows; row++)
+            {
+                for (var col = 0; col < Columns; col++)
+                {
+                    _points[row * Columns + col] = new RectangleF(
+                        rect.Left + col * stepX, rect.Top + row * stepY, ledSize, ledSize);
+                }
+            }
+
+            _color = color;
+            _dimmedColor = dimmedColor;
+
+            Reset();
+        }
+
+        internal void Reset()
+        {
+            _lastCh = null;
+        }
+
+        /// <summary>
+        /// Draws ch as a 5x7 glyph; a character without a glyph shows all dots dimmed. A character
+        /// equal to the last one drawn is skipped until Reset or SetParameters.
+        /// </summary>
+        internal void Draw(char ch, Graphics g)
+        {
+            if (_points == null || ch == _lastCh)
+            {
+                return; // no more drawings
+            }
+            _lastCh = ch;
+
+            var index = GlyphChars.IndexOf(char.ToUpperInvariant(ch));
+            if (index < 0)
+            {
+                Draw(g);
+                return;
+            }
+
+            var glyph = _glyphs[index];
+            lock (GDICache.SyncRoot)
+            {
+                var sb = GDICache.Instance.GetSolidBrush(_color);
+                var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                for (var row = 0; row < Rows; row++)
+                {
+                    for (var col = 0; col < Columns; col++)
+                    {
+                        var lit = (glyph[row] & (1 << (Columns - 1 - col))) != 0;
+                        g.FillEllipse(lit ? sb : sbg, _points[row * Columns + col]);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Paints every dot in the dimmed colour. It does not touch _lastCh.
+        /// </summary>
+        internal void Draw(Graphics g)
+        {
+            if (_points == null)
+            {
+                return;
+            }
+
+            lock (GDICache.SyncRoot)
+            {
+                var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                foreach (var point in _points)
+                {
+                    g.FillEllipse(sbg, point);
+                }
+            }
+        }
+    }
 }

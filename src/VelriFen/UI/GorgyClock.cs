@@ -250,7 +250,7 @@ namespace VelriFen.UI
             string ddd = _time.ToString("dddd", _showDateNationalFormat ?
                CultureInfo.CurrentCulture :
                CultureInfo.InvariantCulture);
-            if (enc.GetString(Encoding.Unicode.GetBytes(ddd)).IndexOf('?') >= 0)
+            if (enc.GetString(enc.GetBytes(ddd)).IndexOf('?') >= 0)
             {
                 ddd = _time.ToString("dddd", CultureInfo.InvariantCulture);
             }
@@ -264,7 +264,7 @@ namespace VelriFen.UI
                 _ddd = _time.ToString("ddd", _showDateNationalFormat ?
                    CultureInfo.CurrentCulture :
                    CultureInfo.InvariantCulture);
-                if (enc.GetString(Encoding.Unicode.GetBytes(_ddd)).IndexOf('?') >= 0)
+                if (enc.GetString(enc.GetBytes(_ddd)).IndexOf('?') >= 0)
                 {
                     _ddd = _time.ToString("ddd", CultureInfo.InvariantCulture);
                 }
@@ -284,7 +284,7 @@ namespace VelriFen.UI
             string mmm = _time.ToString("MMMM", _showDateNationalFormat ?
                CultureInfo.CurrentCulture :
                CultureInfo.InvariantCulture);
-            if (enc.GetString(Encoding.Unicode.GetBytes(mmm)).IndexOf('?') >= 0)
+            if (enc.GetString(enc.GetBytes(mmm)).IndexOf('?') >= 0)
             {
                 mmm = _time.ToString("MMMM", CultureInfo.InvariantCulture);
             }
@@ -298,7 +298,7 @@ namespace VelriFen.UI
                 _mmm = _time.ToString("MMM", _showDateNationalFormat ?
                     CultureInfo.CurrentCulture :
                     CultureInfo.InvariantCulture);
-                if (enc.GetString(Encoding.Unicode.GetBytes(_mmm)).IndexOf('?') >= 0)
+                if (enc.GetString(enc.GetBytes(_mmm)).IndexOf('?') >= 0)
                 {
                     _mmm = _time.ToString("MMM", CultureInfo.InvariantCulture);
                 }
