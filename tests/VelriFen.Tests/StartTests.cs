@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using VelriFen.UI;
+using VelriFen_Time;
 using Xunit;
 
 namespace VelriFen.Tests
@@ -42,6 +45,42 @@ namespace VelriFen.Tests
 
                 Assert.True(window.Visible);
                 Assert.Equal(stored, window.Location);
+            });
+        }
+
+        [Fact]
+        public void BorderlessWindowResizesByItsRightEdge()
+        {
+            OnUiThread(() =>
+            {
+                var window = StartMainWindow();
+
+                int width = window.Width;
+                int edge = window.ClientSize.Width - 1;
+                Call(window, "ONAIRTime_MouseMove", window, new MouseEventArgs(MouseButtons.None, 0, edge, 10, 0));
+                Assert.Equal(Cursors.SizeWE, window.Cursor);
+                Call(window, "ONAIRTime_MouseDown", window, new MouseEventArgs(MouseButtons.Left, 1, edge, 10, 0));
+                Call(window, "ONAIRTime_MouseMove", window, new MouseEventArgs(MouseButtons.Left, 0, edge + 20, 10, 0));
+                Assert.Equal(width + 20, window.Width);
+            });
+        }
+
+        [Fact]
+        public void UnhandledExceptionIsLoggedAndShown()
+        {
+            OnUiThread(() =>
+            {
+                string log = Path.Combine(Application.UserAppDataPath, "Error.log");
+                File.Delete(log);
+
+                using (var answer = Answer<Form>(box => box.Close(), "ONAIR Time Exception"))
+                {
+                    ONAIRTime.CustomExceptionHandler(null, new ThreadExceptionEventArgs(new InvalidOperationException("clock broke", new IOException("disk"))));
+                    Assert.Equal(1, (int)answer.Tag);
+                }
+                string text = File.ReadAllText(log);
+                Assert.Contains("Error Message: clock broke", text);
+                Assert.Contains("Error Message: disk", text);
             });
         }
 

@@ -123,12 +123,12 @@ namespace VelriFen.Tests
         /// Answers every dialog of type T that opens until the returned timer is disposed, and
         /// counts them in the timer's Tag.
         /// </summary>
-        protected static System.Windows.Forms.Timer Answer<T>(Action<T> answer) where T : Form
+        protected static System.Windows.Forms.Timer Answer<T>(Action<T> answer, string title = null) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50, Tag = 0 };
             timer.Tick += delegate
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (title == null || f.Text == title));
                 if (dialog != null && !dialog.Disposing)
                 {
                     timer.Tag = (int)timer.Tag + 1;

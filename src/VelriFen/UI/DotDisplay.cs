@@ -795,12 +795,13 @@ namespace VelriFen.UI
         internal DotDisplayAlpha() { }
 
         /// <summary>
-        /// Must be called before any Draw. Spreads the 5x7 ledSize squares from rect's left/top
-        /// edge to its right/bottom edge minus ledSize, and clears the redraw cache.
+        /// Must be called before any Draw. Spreads the 5x7 ledSize squares over rect, from its
+        /// left/top edge, and clears the redraw cache.
         /// </summary>
         internal void SetParameters(RectangleF rect, float ledSize, Color color, Color dimmedColor)
         {
-            var stepX = (rect.Width - ledSize) / (Columns - 1);
+            // One column pitch stays free on the right, so neighbouring cells do not touch.
+            var stepX = (rect.Width - ledSize) / Columns;
             var stepY = (rect.Height - ledSize) / (Rows - 1);
             _points = new RectangleF[Columns * Rows];
             for (var row = 0; row < Rows; row++)
