@@ -830,7 +830,7 @@ namespace VelriFen.UI
         /// </summary>
         internal void Draw(char ch, Graphics g)
         {
-            if (_points == null || ch == _lastCh)
+            if (ch == _lastCh)
             {
                 return; // no more drawings
             }
@@ -864,11 +864,6 @@ namespace VelriFen.UI
         /// </summary>
         internal void Draw(Graphics g)
         {
-            if (_points == null)
-            {
-                return;
-            }
-
             lock (GDICache.SyncRoot)
             {
                 var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);
