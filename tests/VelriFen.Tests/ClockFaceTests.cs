@@ -57,22 +57,31 @@ namespace VelriFen.Tests
             });
         }
 
-        [Fact]
-        public void NamesThatLatin1CannotHoldFallBackToEnglishAndLight()
+        [Theory]
+        [InlineData("ru-RU")] // names that Latin-1 cannot hold fall back to English
+        [InlineData("fr-FR")] // "jeu." and "déc.": the É lights as an E
+        public void EveryCellOfTheNationalDateNamesLights(string cultureName)
         {
             OnUiThread(() =>
             {
                 var culture = Thread.CurrentThread.CurrentCulture;
                 try
                 {
-                    Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(cultureName);
                     using (var clock = NewClock(new Size(900, 400)))
                     {
                         clock.ShowDateNationalFormat = true;
+                        clock.Time = new DateTime(2024, 12, 12, 18, 38, 45);
                         using (var bitmap = Paint(clock))
                         {
-                            Assert.True(WinFormsTest.CountPixels(bitmap, clock.DateColorDayName) > 20);
-                            Assert.True(WinFormsTest.CountPixels(bitmap, clock.DateColorMonthName) > 20);
+                            foreach (var cell in Field<DotDisplayAlpha[]>(clock, "_alphaDisplayDay"))
+                            {
+                                Assert.True(LitPixels(bitmap, cell, clock.DateColorDayName) > 0, cultureName);
+                            }
+                            foreach (var cell in Field<DotDisplayAlpha[]>(clock, "_alphaDisplayMonth"))
+                            {
+                                Assert.True(LitPixels(bitmap, cell, clock.DateColorMonthName) > 0, cultureName);
+                            }
                         }
                     }
                 }
@@ -81,6 +90,16 @@ namespace VelriFen.Tests
                     Thread.CurrentThread.CurrentCulture = culture;
                 }
             });
+        }
+
+        private static int LitPixels(Bitmap bitmap, DotDisplayAlpha cell, Color color)
+        {
+            var dots = Field<RectangleF[]>(cell, "_points");
+            var area = Rectangle.Round(RectangleF.Union(dots[0], dots[dots.Length - 1]));
+            using (var part = bitmap.Clone(area, bitmap.PixelFormat))
+            {
+                return WinFormsTest.CountPixels(part, color);
+            }
         }
 
         [Fact]

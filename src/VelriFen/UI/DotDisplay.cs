@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 using VelriFen.UI.Utils;
 
@@ -733,9 +734,9 @@ namespace VelriFen.UI
         private const int Rows = 7;
         /// <summary>
         /// The characters that have a glyph, in the order of _glyphs. Lower-case letters are
-        /// upper-cased before the look-up.
+        /// upper-cased before the look-up, and a letter with an accent is drawn as its base letter.
         /// </summary>
-        private const string GlyphChars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.";
+        private const string GlyphChars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.ÆØÞÐ";
         /// <summary>
         /// One glyph per character of GlyphChars: 7 rows from top to bottom, each a 5-bit mask
         /// whose highest bit (0b10000) is the leftmost column.
@@ -779,6 +780,10 @@ namespace VelriFen.UI
             new byte[] { 0b01110, 0b10001, 0b10001, 0b01110, 0b10001, 0b10001, 0b01110 }, // 8
             new byte[] { 0b01110, 0b10001, 0b10001, 0b01111, 0b00001, 0b00010, 0b01100 }, // 9
             new byte[] { 0b00000, 0b00000, 0b00000, 0b00000, 0b00000, 0b01100, 0b01100 }, // .
+            new byte[] { 0b01111, 0b10100, 0b10100, 0b11111, 0b10100, 0b10100, 0b10111 }, // Æ
+            new byte[] { 0b01111, 0b10011, 0b10101, 0b10101, 0b10101, 0b11001, 0b11110 }, // Ø
+            new byte[] { 0b10000, 0b11110, 0b10001, 0b10001, 0b11110, 0b10000, 0b10000 }, // Þ
+            new byte[] { 0b11110, 0b01001, 0b01001, 0b11101, 0b01001, 0b01001, 0b11110 }, // Ð
         };
         /// <summary>
         /// The last character drawn by Draw(char); null after construction or Reset, so the first
@@ -825,7 +830,8 @@ namespace VelriFen.UI
         }
 
         /// <summary>
-        /// Draws ch as a 5x7 glyph; a character without a glyph shows all dots dimmed. A character
+        /// Draws ch as a 5x7 glyph, or as the glyph of the base letter of its Unicode decomposition
+        /// (É as E); a character without either shows all dots dimmed. A character
         /// equal to the last one drawn is skipped until Reset or SetParameters.
         /// </summary>
         internal void Draw(char ch, Graphics g)
@@ -836,7 +842,7 @@ namespace VelriFen.UI
             }
             _lastCh = ch;
 
-            var index = GlyphChars.IndexOf(char.ToUpperInvariant(ch));
+            var index = GlyphChars.IndexOf(char.ToUpperInvariant(ch).ToString().Normalize(NormalizationForm.FormD)[0]);
             if (index < 0)
             {
                 Draw(g);
