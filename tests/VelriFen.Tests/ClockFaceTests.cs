@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using VelriFen.UI;
 using VelriFen.UI.Utils;
@@ -92,6 +93,19 @@ namespace VelriFen.Tests
             });
         }
 
+        [Fact]
+        public void DateNamesShowOnTheDayTheClockIsCreated()
+        {
+            OnUiThread(() =>
+            {
+                using (var clock = new GorgyClock { Size = new Size(900, 400), Time = DateTime.Now })
+                using (var bitmap = Paint(clock))
+                {
+                    Assert.True(LitPixels(bitmap, Field<DotDisplayAlpha[]>(clock, "_alphaDisplayDay")[0], clock.DateColorDayName) > 0);
+                }
+            });
+        }
+
         private static int LitPixels(Bitmap bitmap, DotDisplayAlpha cell, Color color)
         {
             var dots = Field<RectangleF[]>(cell, "_points");
@@ -103,12 +117,44 @@ namespace VelriFen.Tests
         }
 
         [Fact]
+        public void DigitCellsRepaintADigitDrawnAgainAfterABlank()
+        {
+            using (var bigBitmap = new Bitmap(50, 100))
+            using (var smallBitmap = new Bitmap(50, 100))
+            using (var bigGraphics = Graphics.FromImage(bigBitmap))
+            using (var smallGraphics = Graphics.FromImage(smallBitmap))
+            {
+                var big = new DotDisplay();
+                big.SetParameters(new RectangleF(0, 0, 50, 100), 5, Color.Red, Color.Gray);
+                var small = new DotDisplaySmall();
+                small.SetParameters(new RectangleF(0, 0, 50, 100), 5, Color.Red, Color.Gray);
+                foreach (var ch in "5 5")
+                {
+                    big.Draw(ch, bigGraphics);
+                    small.Draw(ch, smallGraphics);
+                }
+
+                Assert.True(WinFormsTest.CountPixels(bigBitmap, Color.Red) > 0);
+                Assert.True(WinFormsTest.CountPixels(smallBitmap, Color.Red) > 0);
+            }
+        }
+
+        [Fact]
         public void GdiCacheSharesBrushesUntilCleaned()
         {
             var brush = GDICache.Instance.GetSolidBrush(Color.FromArgb(1, 2, 3));
 
             Assert.Same(brush, GDICache.Instance.GetSolidBrush(Color.FromArgb(1, 2, 3)));
             Assert.NotSame(brush, GDICache.Instance.GetSolidBrush(Color.FromArgb(3, 2, 1)));
+            // Mirrored triangles, and two shapes whose point hashes combine alike under Mono.
+            var shapes = new[]
+            {
+                new[] { new Point(0, 0), new Point(10, 0), new Point(0, 20) },
+                new[] { new Point(0, 0), new Point(0, 10), new Point(20, 0) },
+                new[] { new Point(0, 0), new Point(0, 2), new Point(1, 8) },
+                new[] { new Point(0, 0), new Point(0, 3), new Point(1, 0) },
+            };
+            Assert.Equal(shapes.Length, shapes.Select(shape => GDICache.Instance.GetPathGradientBrush(shape)).Distinct().Count());
 
             GDICache.CleanCache(true);
             Assert.Equal(0, GDICache.CachedObjects);

@@ -246,10 +246,12 @@ namespace VelriFen.UI
         }
 
         /// <summary>
-        /// Paints every dot in the dimmed colour. It does not touch _lastNum or _lastCh.
+        /// Paints every dot in the dimmed colour and resets the redraw cache, so the glyph drawn
+        /// next is painted even when it equals the one drawn before the blank.
         /// </summary>
         internal void Draw(Graphics g)
         {
+            Reset();
             //All segments unlit
             lock (GDICache.SyncRoot)
             {
@@ -581,10 +583,12 @@ namespace VelriFen.UI
         }
 
         /// <summary>
-        /// Paints every dot in the dimmed colour. It does not touch _lastNum or _lastCh.
+        /// Paints every dot in the dimmed colour and resets the redraw cache, so the glyph drawn
+        /// next is painted even when it equals the one drawn before the blank.
         /// </summary>
         internal void Draw(Graphics g)
         {
+            Reset();
             //All segments unlit
             lock (GDICache.SyncRoot)
             {
@@ -832,7 +836,7 @@ namespace VelriFen.UI
         /// <summary>
         /// Draws ch as a 5x7 glyph, or as the glyph of the base letter of its Unicode decomposition
         /// (É as E); a character without either shows all dots dimmed. A character
-        /// equal to the last one drawn is skipped until Reset or SetParameters.
+        /// equal to the last one drawn is skipped until Reset, SetParameters or a blank Draw(g).
         /// </summary>
         internal void Draw(char ch, Graphics g)
         {
@@ -866,10 +870,12 @@ namespace VelriFen.UI
         }
 
         /// <summary>
-        /// Paints every dot in the dimmed colour. It does not touch _lastCh.
+        /// Paints every dot in the dimmed colour and resets the redraw cache, so the character
+        /// drawn next is painted even when it equals the one drawn before the blank.
         /// </summary>
         internal void Draw(Graphics g)
         {
+            Reset();
             lock (GDICache.SyncRoot)
             {
                 var sbg = GDICache.Instance.GetSolidBrush(_dimmedColor);

@@ -95,6 +95,8 @@ namespace VelriFen.UI
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true); // important on painting the clock correctly
             PrepareUI();
+            // The Time setter rebuilds the names only when the day changes, so today's are built here.
+            BuildDate();
             _initialized = true;
         }
 

@@ -21,27 +21,21 @@ namespace VelriFen.UI.Utils
 		static object							_syncRoot = new object ( );
 
 		/// <summary>
-		/// Each argument's hash is shifted left by this many bits before the next one is XORed in,
-		/// so the order of the arguments changes the key.
-		/// </summary>
-		private const int						BitShift = 3;
-
-		/// <summary>
 		/// Holds every cached object once, whatever its kind, so Cleanup can dispose them all in
 		/// one pass. Its Count is the total that CleanupCacheSize is measured against.
 		/// </summary>
 		private ArrayList						_disposer;
 
-		private Dictionary<Int64, Pen>			_colorPens;
-		private Dictionary<Int64, Pen>			_brushPens;
-		private Dictionary<Int64, SolidBrush>	_solidBrushes;
-		private Dictionary<Int64, TextureBrush>	_textureBrushes;
-		private Dictionary<Int64, Font>			_fonts;
-		private Dictionary<Int64, LinearGradientBrush>	_linearGradientBrushes;
-		private Dictionary<Int64, HatchBrush>			_hatchBrushes;
-		private Dictionary<Int64, PathGradientBrush>	_pathGradientBrushesPath;
-		private Dictionary<Int64, PathGradientBrush>	_pathGradientBrushesPoint;
-		private Dictionary<Int64, PathGradientBrush>	_pathGradientBrushesPointF;
+		private Dictionary<object, Pen>			_colorPens;
+		private Dictionary<object, Pen>			_brushPens;
+		private Dictionary<object, SolidBrush>	_solidBrushes;
+		private Dictionary<object, TextureBrush>	_textureBrushes;
+		private Dictionary<object, Font>			_fonts;
+		private Dictionary<object, LinearGradientBrush>	_linearGradientBrushes;
+		private Dictionary<object, HatchBrush>			_hatchBrushes;
+		private Dictionary<object, PathGradientBrush>	_pathGradientBrushesPath;
+		private Dictionary<object, PathGradientBrush>	_pathGradientBrushesPoint;
+		private Dictionary<object, PathGradientBrush>	_pathGradientBrushesPointF;
 
 		/// <summary>
 		/// Idle cleanup starts only when the total number of cached objects exceeds this.
@@ -59,16 +53,16 @@ namespace VelriFen.UI.Utils
 			// threads need a lock on SyncRoot.
 			_disposer = ArrayList.Synchronized ( new ArrayList ( 50 ) );
 			
-			_colorPens					= new Dictionary<Int64, Pen>( );
-			_brushPens					= new Dictionary<Int64, Pen>( );
-			_solidBrushes				= new Dictionary<Int64, SolidBrush>( );
-			_textureBrushes				= new Dictionary<Int64, TextureBrush>( );
-			_fonts						= new Dictionary<Int64, Font>( );
-			_linearGradientBrushes		= new Dictionary<Int64, LinearGradientBrush>( );
-			_hatchBrushes				= new Dictionary<Int64, HatchBrush>( );
-			_pathGradientBrushesPath	= new Dictionary<Int64, PathGradientBrush>( );
-			_pathGradientBrushesPoint	= new Dictionary<Int64, PathGradientBrush>( );
-			_pathGradientBrushesPointF	= new Dictionary<Int64, PathGradientBrush>( );
+			_colorPens					= new Dictionary<object, Pen>( );
+			_brushPens					= new Dictionary<object, Pen>( );
+			_solidBrushes				= new Dictionary<object, SolidBrush>( );
+			_textureBrushes				= new Dictionary<object, TextureBrush>( );
+			_fonts						= new Dictionary<object, Font>( );
+			_linearGradientBrushes		= new Dictionary<object, LinearGradientBrush>( );
+			_hatchBrushes				= new Dictionary<object, HatchBrush>( );
+			_pathGradientBrushesPath	= new Dictionary<object, PathGradientBrush>( );
+			_pathGradientBrushesPoint	= new Dictionary<object, PathGradientBrush>( );
+			_pathGradientBrushesPointF	= new Dictionary<object, PathGradientBrush>( );
 		}
 		#endregion
 
@@ -234,18 +228,15 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public Pen GetColorPen ( Color color, float width )
 		{
-			// The key is built from hash codes, not from the values themselves. For example, if
-			// the color hashed to 5 and the width to 2, the key would be (5 << 3) ^ 2 = 42.
-			Int64 hashCode = color.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= width.GetHashCode ( );
+			// The key holds the values themselves, so only an equal request gets the cached pen.
+			object key = Tuple.Create ( color, width );
 
 			Pen pen = null;
-			if ( !_colorPens.TryGetValue(hashCode, out pen) )
+			if ( !_colorPens.TryGetValue(key, out pen) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				pen = new Pen ( color, width );
-				_colorPens.Add ( hashCode, pen );
+				_colorPens.Add ( key, pen );
 				_disposer.Add ( pen );
 			}
 
@@ -257,24 +248,18 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public Pen GetColorPen ( Color color, float width, LineCap startCap, LineCap endCap )
 		{
-			// Shares _colorPens with the two-argument overload. The extra shifts and cap hashes
-			// give these pens different keys from plain pens of the same color and width.
-			Int64 hashCode = color.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= width.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= startCap.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= endCap.GetHashCode ( );
+			// Shares _colorPens with the two-argument overload. A key of four values never equals
+			// the two-value key of a plain pen of the same color and width.
+			object key = Tuple.Create ( color, width, startCap, endCap );
 
 			Pen pen = null;
-			if ( !_colorPens.TryGetValue( hashCode, out pen) )
+			if ( !_colorPens.TryGetValue( key, out pen) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				pen = new Pen ( color, width );
 				pen.StartCap = startCap;
 				pen.EndCap = endCap;
-				_colorPens.Add ( hashCode, pen );
+				_colorPens.Add ( key, pen );
 				_disposer.Add ( pen );
 			}
 
@@ -300,16 +285,14 @@ namespace VelriFen.UI.Utils
 
 			// The brush is part of the key but is never added to _disposer, so the cache does not
 			// dispose it; it stays the caller's to keep alive and release.
-			Int64 hashCode = brush.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= width.GetHashCode ( );
+			object key = Tuple.Create ( brush, width );
 
 			Pen pen = null;
-			if ( !_brushPens.TryGetValue(hashCode, out pen) )
+			if ( !_brushPens.TryGetValue(key, out pen) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				pen = new Pen ( brush, width );
-				_brushPens.Add ( hashCode, pen );
+				_brushPens.Add ( key, pen );
 				_disposer.Add ( pen );
 			}
 
@@ -330,14 +313,14 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public SolidBrush GetSolidBrush ( Color color )
 		{
-			Int64 hashCode = color.GetHashCode ( );
+			object key = color;
 			
 			SolidBrush brush = null;
-			if ( !_solidBrushes.TryGetValue( hashCode, out brush ) )
+			if ( !_solidBrushes.TryGetValue( key, out brush ) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new SolidBrush ( color );
-				_solidBrushes.Add ( hashCode, brush );
+				_solidBrushes.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -356,18 +339,14 @@ namespace VelriFen.UI.Utils
 
 			// The image is not added to _disposer either. It must stay undisposed for as long as a
 			// brush built from it is cached.
-			Int64 hashCode = image.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= wrapMode.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= dstRect.GetHashCode ( );
+			object key = Tuple.Create ( image, wrapMode, dstRect );
 
 			TextureBrush brush = null;
-			if ( !_textureBrushes.TryGetValue( hashCode, out brush ) )
+			if ( !_textureBrushes.TryGetValue( key, out brush ) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new TextureBrush ( image, wrapMode, dstRect );
-				_textureBrushes.Add ( hashCode, brush );
+				_textureBrushes.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -395,26 +374,15 @@ namespace VelriFen.UI.Utils
 			if ( familyName == null )
 				throw new ArgumentNullException ( "familyName", "Parameter cannot be null." );
 
-			// Five shifts move the family name's hash 15 bits up. The Int64 key keeps those bits
-			// instead of losing them to overflow.
-			Int64 hashCode = familyName.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= emSize.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= style.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= unit.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= characterSet.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= isVerticalFont.GetHashCode ( );
+			// The three GetFont overloads share _fonts; their keys differ in kind, so they never match.
+			object key = Tuple.Create ( familyName, emSize, style, unit, characterSet, isVerticalFont );
 
 			Font font = null;
-			if ( !_fonts.TryGetValue( hashCode, out font) )
+			if ( !_fonts.TryGetValue( key, out font) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				font = new Font ( familyName, emSize, style, unit, characterSet, isVerticalFont );
-				_fonts.Add ( hashCode, font );
+				_fonts.Add ( key, font );
 				_disposer.Add ( font );
 			}
 
@@ -427,18 +395,14 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public Font GetFont ( FontFamily fontFamily, float emSize, FontStyle style )
 		{
-			Int64 hashCode = fontFamily.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= emSize.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= style.GetHashCode ( );
+			object key = Tuple.Create ( fontFamily, emSize, style );
 
 			Font font = null;
-			if ( !_fonts.TryGetValue( hashCode, out font) )
+			if ( !_fonts.TryGetValue( key, out font) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				font = new Font ( fontFamily, emSize, style );
-				_fonts.Add ( hashCode, font );
+				_fonts.Add ( key, font );
 				_disposer.Add ( font );
 			}
 
@@ -455,17 +419,15 @@ namespace VelriFen.UI.Utils
 				throw new ArgumentNullException ( "font", "Parameter cannot be null." );
 
 			// Derived fonts are stored in the same dictionary as fonts built from a family name,
-			// keyed with fewer shifts.
-			Int64 hashCode = font.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= style.GetHashCode ( );
+			// keyed by the font and the style.
+			object key = Tuple.Create ( font, style );
 
 			Font f = null;
-			if ( !_fonts.TryGetValue( hashCode, out f) )
+			if ( !_fonts.TryGetValue( key, out f) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				f = new Font ( font, style );
-				_fonts.Add ( hashCode, f );
+				_fonts.Add ( key, f );
 				_disposer.Add ( f );
 			}
 
@@ -479,20 +441,14 @@ namespace VelriFen.UI.Utils
 		public LinearGradientBrush GetLinearGradientBrush ( Rectangle rect, 
 			Color color1, Color color2, LinearGradientMode linearGradientMode )
 		{
-			Int64 hashCode = rect.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= color1.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= color2.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= linearGradientMode.GetHashCode ( );
+			object key = Tuple.Create ( rect, color1, color2, linearGradientMode );
 
 			LinearGradientBrush brush = null;
-			if ( !_linearGradientBrushes.TryGetValue( hashCode, out brush) )
+			if ( !_linearGradientBrushes.TryGetValue( key, out brush) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new LinearGradientBrush ( rect, color1, color2, linearGradientMode );
-				_linearGradientBrushes.Add ( hashCode, brush );
+				_linearGradientBrushes.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -506,20 +462,14 @@ namespace VelriFen.UI.Utils
 		public LinearGradientBrush GetLinearGradientBrush ( 
 			RectangleF rect, Color color1, Color color2, float angle )
 		{
-			Int64 hashCode = rect.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= color1.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= color2.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= angle.GetHashCode ( );
+			object key = Tuple.Create ( rect, color1, color2, angle );
 
 			LinearGradientBrush brush = null;
-			if ( !_linearGradientBrushes.TryGetValue( hashCode, out brush) )
+			if ( !_linearGradientBrushes.TryGetValue( key, out brush) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new LinearGradientBrush ( rect, color1, color2, angle ); 
-				_linearGradientBrushes.Add ( hashCode, brush );
+				_linearGradientBrushes.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -533,18 +483,14 @@ namespace VelriFen.UI.Utils
 		public HatchBrush GetHatchBrush ( HatchStyle hatchStyle, 
 			Color foreColor, Color backColor )
 		{
-			Int64 hashCode = hatchStyle.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= foreColor.GetHashCode ( );
-			hashCode <<= BitShift;
-			hashCode ^= backColor.GetHashCode ( );
+			object key = Tuple.Create ( hatchStyle, foreColor, backColor );
 
 			HatchBrush brush = null;
-			if ( !_hatchBrushes.TryGetValue( hashCode, out brush) )
+			if ( !_hatchBrushes.TryGetValue( key, out brush) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new HatchBrush ( hatchStyle, foreColor, backColor ); 
-				_hatchBrushes.Add ( hashCode, brush );
+				_hatchBrushes.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -560,14 +506,14 @@ namespace VelriFen.UI.Utils
 			if ( path == null )
 				throw new ArgumentNullException ( "path", "Parameter cannot be null." );
 
-			Int64 hashCode = path.GetHashCode ( );
+			object key = path;
 
 			PathGradientBrush brush = null;
-			if ( !_pathGradientBrushesPath.TryGetValue( hashCode, out brush) )
+			if ( !_pathGradientBrushesPath.TryGetValue( key, out brush) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new PathGradientBrush ( path ); 
-				_pathGradientBrushesPath.Add ( hashCode, brush );
+				_pathGradientBrushesPath.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -579,24 +525,16 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public PathGradientBrush GetPathGradientBrush ( Point[] points, WrapMode wrapMode )
 		{
-			Int64 hashCode = 0;			
-
-			// Point order matters: the same points in a different order give a different key. An
-			// empty array leaves only the wrap mode in the key.
-			for ( int i = 0; i < points.Length; i ++ )
-			{
-				hashCode <<= BitShift;
-				hashCode ^= points[i].GetHashCode ( );
-			}
-			hashCode <<= BitShift;
-			hashCode ^= wrapMode.GetHashCode ( );
+			// The key lists every point's X and Y in order, so the same points in a different
+			// order, or with X and Y swapped, give a different key.
+			object key = Tuple.Create ( string.Join ( " ", points ), wrapMode );
 
 			PathGradientBrush brush = null;
-			if ( !_pathGradientBrushesPoint.TryGetValue( hashCode, out brush) )
+			if ( !_pathGradientBrushesPoint.TryGetValue( key, out brush) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new PathGradientBrush ( points, wrapMode ); 
-				_pathGradientBrushesPoint.Add ( hashCode, brush );
+				_pathGradientBrushesPoint.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
@@ -620,22 +558,16 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public PathGradientBrush GetPathGradientBrush ( PointF[] points, WrapMode wrapMode )
 		{
-			Int64 hashCode = 0;			
-
-			for ( int i = 0; i < points.Length; i ++ )
-			{
-				hashCode <<= BitShift;
-				hashCode ^= points[i].GetHashCode ( );
-			}
-			hashCode <<= BitShift;
-			hashCode ^= wrapMode.GetHashCode ( );
+			// "R" writes each coordinate in full, so points that differ in any bit differ in the key.
+			object key = Tuple.Create ( string.Join ( " ", Array.ConvertAll ( points,
+				p => p.X.ToString ( "R" ) + ";" + p.Y.ToString ( "R" ) ) ), wrapMode );
 
 			PathGradientBrush brush = null;
-			if ( !_pathGradientBrushesPointF.TryGetValue( hashCode, out brush) )
+			if ( !_pathGradientBrushesPointF.TryGetValue( key, out brush) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new PathGradientBrush ( points, wrapMode ); 
-				_pathGradientBrushesPointF.Add ( hashCode, brush );
+				_pathGradientBrushesPointF.Add ( key, brush );
 				_disposer.Add ( brush );
 			}
 
