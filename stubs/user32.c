@@ -32,3 +32,10 @@ void *GetDC(unsigned short hwnd)
     fprintf(stderr, "user32 stub: GetDC(hwnd=%u) -> NULL\n", (unsigned int)hwnd);
     return NULL;
 }
+
+/* Releases nothing, as GetDC gave none: returns 1 (released), as Windows does on success. */
+int ReleaseDC(void *hwnd, void *hdc)
+{
+    fprintf(stderr, "user32 stub: ReleaseDC(hwnd=%p, hdc=%p) -> 1\n", hwnd, hdc);
+    return 1;
+}

@@ -538,6 +538,13 @@ namespace VelriFen_Time
                             return;
                         }
                     }
+                    // After a snooze, alarm holds the snooze time, so tomorrow's alarm takes the
+                    // stored time of day.
+                    try
+                    {
+                        alarm = new ProfileRegistry().GetValue(@"ALARM", @"AlarmDateTime", alarm);
+                    }
+                    catch { }
                     _nextAlarm = DateTime.Today.AddDays(1).Add(alarm.TimeOfDay);
                 }
             }
@@ -1246,6 +1253,9 @@ namespace VelriFen_Time
 			[System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint="GetDC")]
 			public static extern IntPtr GetDC(UInt16 hwnd);
 
+			[System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint="ReleaseDC")]
+			public static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
+
 			IntPtr _desktop = IntPtr.Zero;
 
 			System.Windows.Forms.Form _parentForm;
@@ -1278,8 +1288,9 @@ namespace VelriFen_Time
 					
 				SetParent(_parentForm.Handle, deskParentHandle);
 
-				// get the handle of the desktop window
-				_desktop = GetDC(0);
+				// release the desktop window's device context taken in DockStart
+				ReleaseDC(IntPtr.Zero, _desktop);
+				_desktop = IntPtr.Zero;
 			}
 		}
 

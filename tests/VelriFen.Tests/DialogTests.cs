@@ -62,6 +62,20 @@ namespace VelriFen.Tests
                 }
                 Assert.Equal(DateTime.Today.AddDays(1).Add(alarm.TimeOfDay), Field<DateTime>(window, "_nextAlarm"));
 
+                // Snooze, then OK when the snoozed alarm comes: tomorrow's alarm is at the set time.
+                SetAlarm(window, true, new TimeSpan(7, 0, 0), DialogResult.OK);
+                SetField(window, "_nextAlarm", alarm);
+                using (Answer<AlarmAlert>(dialog => Click(dialog, DialogResult.Retry)))
+                {
+                    Call(window, "timerUpdate_Tick", null, EventArgs.Empty);
+                }
+                SetField(window, "_nextAlarm", DateTime.Now.AddSeconds(-1));
+                using (Answer<AlarmAlert>(dialog => Click(dialog, DialogResult.OK)))
+                {
+                    Call(window, "timerUpdate_Tick", null, EventArgs.Empty);
+                }
+                Assert.Equal(DateTime.Today.AddDays(1).AddHours(7), Field<DateTime>(window, "_nextAlarm"));
+
                 new ProfileRegistry().SetValue("ALARM", "Enabled", true);
                 SetField(window, "_nextAlarm", alarm);
                 using (Answer<AlarmAlert>(dialog => Click(dialog, DialogResult.Cancel)))
