@@ -28,7 +28,7 @@ namespace VelriFen.UI.Utils
 
 		private Dictionary<object, Pen>			_colorPens;
 		private Dictionary<object, Pen>			_brushPens;
-		private Dictionary<object, SolidBrush>	_solidBrushes;
+		private Dictionary<Color, SolidBrush>	_solidBrushes;
 		private Dictionary<object, TextureBrush>	_textureBrushes;
 		private Dictionary<object, Font>			_fonts;
 		private Dictionary<object, LinearGradientBrush>	_linearGradientBrushes;
@@ -55,7 +55,7 @@ namespace VelriFen.UI.Utils
 			
 			_colorPens					= new Dictionary<object, Pen>( );
 			_brushPens					= new Dictionary<object, Pen>( );
-			_solidBrushes				= new Dictionary<object, SolidBrush>( );
+			_solidBrushes				= new Dictionary<Color, SolidBrush>( );
 			_textureBrushes				= new Dictionary<object, TextureBrush>( );
 			_fonts						= new Dictionary<object, Font>( );
 			_linearGradientBrushes		= new Dictionary<object, LinearGradientBrush>( );
@@ -313,14 +313,12 @@ namespace VelriFen.UI.Utils
 		/// </summary>
 		public SolidBrush GetSolidBrush ( Color color )
 		{
-			object key = color;
-			
 			SolidBrush brush = null;
-			if ( !_solidBrushes.TryGetValue( key, out brush ) )
+			if ( !_solidBrushes.TryGetValue( color, out brush ) )
 			{
 				// No item matching the search criteria found in the cache, so create a new one
 				brush = new SolidBrush ( color );
-				_solidBrushes.Add ( key, brush );
+				_solidBrushes.Add ( color, brush );
 				_disposer.Add ( brush );
 			}
 
