@@ -91,7 +91,7 @@ namespace VelriFen.UI
                 for (var i = 0; i < 7; ++i)
                 {
                     // Bit mask for segment i: i = 0 gives 1, i = 3 gives 8, i = 6 gives 64.
-                    _check = (int)System.Math.Pow(2, (double)i);
+                    _check = (int)System.Math.Pow(2, i);
                     //Only one segment lit/unlit					
                     try
                     {
@@ -434,7 +434,7 @@ namespace VelriFen.UI
                 var sb = GDICache.Instance.GetSolidBrush(_timeColor);
                 for (var i = 0; i < 7; ++i)
                 {
-                    _check = (int)System.Math.Pow(2, (double)i);
+                    _check = (int)System.Math.Pow(2, i);
                     //Only one segment lit/unlit					
                     try
                     {

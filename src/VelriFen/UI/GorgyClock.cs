@@ -43,8 +43,8 @@ namespace VelriFen.UI
         private Color _dateColorDayNum = Color.DarkOrange;
         private Color _dateColorDayName = Color.DarkOrange;
         private Color _dateColorMonthName = Color.DarkOrange;
-        private string _ddd = string.Empty;
-        private string _mmm = string.Empty;
+        private string _dayName = string.Empty;
+        private string _monthName = string.Empty;
         private DateTime _lastDate = DateTime.MinValue;
         private string _timeZoneName = string.Empty;
         private TimeSpan _timeOffset = TimeSpan.MinValue;
@@ -240,80 +240,80 @@ namespace VelriFen.UI
         }
 
         /// <summary>
-        /// Builds the day name (_ddd) and month name (_mmm) shown in the dot-matrix cells from
-        /// _time, using the current culture when national format is on and the invariant culture
-        /// otherwise.
+        /// Builds the day name (_dayName) and month name (_monthName) shown in the dot-matrix cells
+        /// from _time, using the current culture when national format is on and the invariant
+        /// culture otherwise.
         /// </summary>
         private void BuildDate()
         {
             // Each name is round-tripped through Latin-1; if any character becomes '?', it cannot
             // be represented there and the invariant-culture English name is used instead.
             Encoding enc = Encoding.GetEncoding("latin1");
-            string ddd = _time.ToString("dddd", _showDateNationalFormat ?
+            string fullDayName = _time.ToString("dddd", _showDateNationalFormat ?
                CultureInfo.CurrentCulture :
                CultureInfo.InvariantCulture);
-            if (enc.GetString(enc.GetBytes(ddd)).IndexOf('?') >= 0)
+            if (enc.GetString(enc.GetBytes(fullDayName)).IndexOf('?') >= 0)
             {
-                ddd = _time.ToString("dddd", CultureInfo.InvariantCulture);
+                fullDayName = _time.ToString("dddd", CultureInfo.InvariantCulture);
             }
 
             if (_showDateInLongFormat)
             {
-                _ddd = ddd;
+                _dayName = fullDayName;
             }
             else
             {
-                _ddd = _time.ToString("ddd", _showDateNationalFormat ?
+                _dayName = _time.ToString("ddd", _showDateNationalFormat ?
                    CultureInfo.CurrentCulture :
                    CultureInfo.InvariantCulture);
-                if (enc.GetString(enc.GetBytes(_ddd)).IndexOf('?') >= 0)
+                if (enc.GetString(enc.GetBytes(_dayName)).IndexOf('?') >= 0)
                 {
-                    _ddd = _time.ToString("ddd", CultureInfo.InvariantCulture);
+                    _dayName = _time.ToString("ddd", CultureInfo.InvariantCulture);
                 }
             }
             // Full day names of up to three characters are used as they are. Longer ones are
             // abbreviated and get a "." when the abbreviation is shorter, so "Monday" becomes
             // "Mon.".
-            if ((ddd.Length <= 3))
+            if ((fullDayName.Length <= 3))
             {
-                _ddd = ddd;
+                _dayName = fullDayName;
             }
-            else if (ddd.Length > _ddd.Length)
+            else if (fullDayName.Length > _dayName.Length)
             {
-                _ddd += ".";
+                _dayName += ".";
             }
 
-            string mmm = _time.ToString("MMMM", _showDateNationalFormat ?
+            string fullMonthName = _time.ToString("MMMM", _showDateNationalFormat ?
                CultureInfo.CurrentCulture :
                CultureInfo.InvariantCulture);
-            if (enc.GetString(enc.GetBytes(mmm)).IndexOf('?') >= 0)
+            if (enc.GetString(enc.GetBytes(fullMonthName)).IndexOf('?') >= 0)
             {
-                mmm = _time.ToString("MMMM", CultureInfo.InvariantCulture);
+                fullMonthName = _time.ToString("MMMM", CultureInfo.InvariantCulture);
             }
 
             if (_showDateInLongFormat)
             {
-                _mmm = mmm;
+                _monthName = fullMonthName;
             }
             else
             {
-                _mmm = _time.ToString("MMM", _showDateNationalFormat ?
+                _monthName = _time.ToString("MMM", _showDateNationalFormat ?
                     CultureInfo.CurrentCulture :
                     CultureInfo.InvariantCulture);
-                if (enc.GetString(enc.GetBytes(_mmm)).IndexOf('?') >= 0)
+                if (enc.GetString(enc.GetBytes(_monthName)).IndexOf('?') >= 0)
                 {
-                    _mmm = _time.ToString("MMM", CultureInfo.InvariantCulture);
+                    _monthName = _time.ToString("MMM", CultureInfo.InvariantCulture);
                 }
             }
             // Month names of up to four characters, such as "June", are shown in full. Longer
             // ones, such as "January", become "Jan.".
-            if (mmm.Length <= 4)
+            if (fullMonthName.Length <= 4)
             {
-                _mmm = mmm;
+                _monthName = fullMonthName;
             }
-            else if (mmm.Length > _mmm.Length)
+            else if (fullMonthName.Length > _monthName.Length)
             {
-                _mmm += ".";
+                _monthName += ".";
             }
         }
 
@@ -1170,7 +1170,7 @@ namespace VelriFen.UI
                         {
                             _lastSec = s;
                             Brush solidBrush = GDICache.Instance.GetSolidBrush(_multiColoredDisplay ? _secondsColor : ForeColor);
-                            Brush dimtBrush = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                            Brush dimmedBrush = GDICache.Instance.GetSolidBrush(_dimmedColor);
 
                             for (int i = 1; i <= 60; i++)
                             {
@@ -1188,7 +1188,7 @@ namespace VelriFen.UI
                                 }
                                 else
                                 {
-                                    g.FillEllipse(dimtBrush,
+                                    g.FillEllipse(dimmedBrush,
                                         -1.0f * GetX(_radiusSec, i * 6.0f + 90.0f),
                                         -1.0f * GetY(_radiusSec, i * 6.0f + 90.0f),
                                         _ledSize,
@@ -1225,7 +1225,7 @@ namespace VelriFen.UI
                         lock (GDICache.SyncRoot)
                         {
                             Brush solidBrush = GDICache.Instance.GetSolidBrush(_multiColoredDisplay ? _minutesRimColor : ForeColor);
-                            Brush dimtBrush = GDICache.Instance.GetSolidBrush(_dimmedColor);
+                            Brush dimmedBrush = GDICache.Instance.GetSolidBrush(_dimmedColor);
 
                             for (int i = 1; i <= 60; i++)
                             {
@@ -1242,7 +1242,7 @@ namespace VelriFen.UI
                                 }
                                 else if ((i % 5) != 0) // do not paint dimmed one where the Tick is
                                 {
-                                    g.FillEllipse(dimtBrush,
+                                    g.FillEllipse(dimmedBrush,
                                         -1.0f * GetX(_radiusMin, i * 6.0f + 90.0f),
                                         -1.0f * GetY(_radiusMin, i * 6.0f + 90.0f),
                                         _ledSize,
@@ -1336,9 +1336,9 @@ namespace VelriFen.UI
                 {
                     // Names shorter than the three day cells or four month cells leave the
                     // remaining cells drawn blank by the Draw(g) overload.
-                    if (i < _ddd.Length)
+                    if (i < _dayName.Length)
                     {
-                        _alphaDisplayDay[i].Draw(_ddd[i], g);
+                        _alphaDisplayDay[i].Draw(_dayName[i], g);
                     }
                     else
                     {
@@ -1348,9 +1348,9 @@ namespace VelriFen.UI
 
                 for (int i = 0; i < 4; i++)
                 {
-                    if (i < _mmm.Length)
+                    if (i < _monthName.Length)
                     {
-                        _alphaDisplayMonth[i].Draw(_mmm[i], g);
+                        _alphaDisplayMonth[i].Draw(_monthName[i], g);
                     }
                     else
                     {
