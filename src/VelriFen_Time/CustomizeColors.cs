@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Drawing.Printing;
 using VelriFen.UI;
 using VelriFen.UI.Utils;
 
@@ -166,9 +165,9 @@ namespace VelriFen_Time
             colorDialog.Color = col;
 
             // Check the user response and set the color
-            DialogResult Result = colorDialog.ShowDialog(this);
+            DialogResult result = colorDialog.ShowDialog(this);
 
-            if (Result == DialogResult.OK)
+            if (result == DialogResult.OK)
             {
                 col = colorDialog.Color;
                 SetColor(col, colorPicker, colorPickerName);
